@@ -1,0 +1,7 @@
+using Autodesk.Aec.DatabaseServices;
+
+public class LabelOnNodeInfo
+{
+	public MultiViewBlockReference mvBlockReference;
+	public double LabelExtension;
+}
