@@ -8,6 +8,7 @@ using System.Runtime.Versioning;
 using System.Security;
 using System.Threading;
 using CrtImplementationDetails;
+using ATL;
 internal partial class Module1 {
 	[FixedAddressValueType]
 	internal static Progress.State CurrentProgress;
@@ -57,1119 +58,1119 @@ internal partial class Module1 {
 [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	public unsafe static extern void* EncodePointer(void* Ptr);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus acdbOpenAcDbObject(AcDbObject** p0, AcDbObjectId p1, AcDb.OpenMode p2, AcRxClass* p3, [MarshalAs(UnmanagedType.U1)] bool p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus CloseObject(AcDbObject* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbObjectId* GetObjectId(AcDbObject* p0, AcDbObjectId* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetSegmentId(AecGeCustomGridSegment* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecGeCustomGridSegment* GetSegmentAt(AecGeCustomGrid* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetSegmentCount(AecGeCustomGrid* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeMatrix3d* ConstructMatrix3d(AcGeMatrix3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool IsCustomColumnGrid(AecDbColumnGrid* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGePoint3d* ConstructPoint3dFrom2d(AcGePoint3d* p0, AcGePoint2d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SetArrayRange(ValueArray* p0, double p1, double p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint2d* ConvertTo2d(AcGePoint2d* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint3d* TransformPoint(AcGePoint3d* p0, AcGeMatrix3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetNodeId(AecLayoutNode* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus GetNodeSegments(AecGeCustomGrid* p0, uint p1, IndexArray* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecGeCustomGridSegment* GetSegmentById(AecGeCustomGrid* p0, uint p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern uint GetCustomNodeId(AecCustomGridNode* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecCustomGridNode.NodeLocation GetNodeLocation(AecCustomGridNode* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecCustomGridNode* GetNodeById(AecGeCustomGrid* p0, uint p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecGeCustomGrid* GetCustomGrid(AecDbLayoutGrid2d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecGeGridUV.GridType GetGridType(AecDbLayoutGrid2d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SetNewPoint(AcEdInputPointFilterResult* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetAnchorNodeIndex(AecDbAnchorEntToLayoutNode* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbObjectId* GetAnchorLayoutId(AecDbAnchorEntToLayoutNode* p0, AcDbObjectId* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern ObjectIdArray* GetPickedEntities(AcEdInputPoint* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcApDocManager* acDocManagerPtr();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyClassDecorator(AecRxClassDecorator* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* @new(ulong p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcRxDictionary* acrxSysRegistry();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double GetParamOf(AcGeCurve2d* p0, AcGePoint2d* p1, AcGeTol* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double GetParamAtLength(AcGeCurve2d* p0, double p1, double p2, double p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcRxClass* GetEntityClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcRxClass* GetColumnGridClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcRxClass* GetMvBlockRefClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcRxObject* CastObject(AcRxObject* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint2d* EvalPoint(AcGeCurve2d* p0, AcGePoint2d* p1, double p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool IsDerivedFrom(AcRxClass* p0, AcRxClass* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* AllocateBlock(ulong p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int memcpy_s(void* p0, ulong p1, void* p2, ulong p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FreeBlock(void* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void delete(void* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CompareString(NativeRefCounted* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecCoreServices* GetCoreServices();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecDocumentDataAecCore* GetDocumentData(AecCoreServices* p0, AcApDocument* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double AngleTo(AcGeVector3d* p0, AcGeVector3d* p1, AcGeVector3d* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern NativeRefHandle* GetGsMarkers(AecUiPrSubentity* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGePoint3d* GetPickPoint(AecUiPrSubentity* p0, AcGePoint3d* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern long GetGsMarker(AecUiPrSubentity* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcDbObjectId* GetPromptObjectId(AecUiPrSubentity* p0, AcDbObjectId* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecRmCString* ConstructRmString(AecRmCString* p0, char* p1, uint p2, int p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* GetKeyword(AecUiPrBase* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetSubentityCount(AecUiPrSubentity* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetKeywordList(AecUiPrBase* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus SetEntitySetOption(AecUiPrEntitySet* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus SetSubentityFlag(AecUiPrSubentity* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetSubentityOption(AecUiPrSubentity* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus AddAllowedClass(AecUiPrEntitySet* p0, AcRxClass* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecAppDbx* GetAppDbx(char* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcRxClass* GetLayoutGridClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecRmCString* ConstructRmString(AecRmCString* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* GetStringBuffer(ATL.NativeString* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ReleaseRefCounted(NativeRefCounted* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecRmCString* ConstructRmString(AecRmCString* p0, AecRmCString* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyPointOnCurve(AcGePointOnCurve3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus GetLayoutGridData(AecDbLayoutGrid2d* p0, AcDbObjectId* p1, double* p2, NodeArray* p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcDbObjectId* GetSelectedObjectId(AecUiPrEntitySetSingle* p0, AcDbObjectId* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPr.Status RunSingleSelect(AecUiPrEntitySetSingle* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroySingleSelect(AecUiPrEntitySetSingle* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPrEntitySetSingle* ConstructSingleSelect(AecUiPrEntitySetSingle* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcDbArc* ConstructArc(AcDbArc* p0, AcGePoint3d* p1, AcGeVector3d* p2, double p3, double p4, double p5);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeVector2d* GetRefVector(AcGeCircArc2d* p0, AcGeVector2d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeCircArc2d* ConstructCircArc2d(AcGeCircArc2d* p0, AcGePoint2d* p1, double p2, double p3, double p4, AcGeVector2d* p5, int p6);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyCircArc3d(AcGeCircArc3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGePoint3d* GetArcCenter(AcDbArc* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeVector3d* GetArcNormal(AcDbArc* p0, AcGeVector3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetArcRadius(AcDbArc* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double GetArcStartAngle(AcDbArc* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double GetArcEndAngle(AcDbArc* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeCircArc3d* ConstructCircArc3d(AcGeCircArc3d* p0, AcGePoint3d* p1, AcGeVector3d* p2, AcGeVector3d* p3, double p4, double p5, double p6);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGePoint3d* GetLineStartPoint(AcDbLine* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern double GetEqualPointTolerance();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SetCoordSystem(AcGeMatrix3d* p0, AcGePoint3d* p1, AcGeVector3d* p2, AcGeVector3d* p3, AcGeVector3d* p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint3d* GetLineEndPoint(AcDbLine* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyLine(AcDbLine* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbLine* ConstructLine(AcDbLine* p0, AcGePoint3d* p1, AcGePoint3d* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeLineSeg3d* ConstructLineSeg3d(AcGeLineSeg3d* p0, AcGeLineSeg3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus TransformEntity(AcDbEntity* p0, AcGeMatrix3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetArcStartAngle2d(AcGeCircArc2d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetArcEndAngle2d(AcGeCircArc2d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbArc* ConstructArc(AcDbArc* p0, AcGePoint3d* p1, double p2, double p3, double p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeMatrix3d* CopyMatrix(AcGeMatrix3d* p0, AcGeMatrix3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetLineStartPoint(AcDbLine* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetLineEndPoint(AcDbLine* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeVector3d* NormalizeVector(AcGeVector3d* p0, AcGeTol* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGePoint3d* GetPointOfEntity(AcGePointEnt3d* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void GetInfiniteLine(AcGeLinearEnt3d* p0, AcGeLine3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyLine3d(AcGeLine3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeLine3d* ConstructLine3d(AcGeLine3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint3d* GetSegmentStartPoint(AcGeLineSeg3d* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint3d* GetSegmentEndPoint(AcGeLineSeg3d* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeLineSeg2d* ConstructLineSeg2d(AcGeLineSeg2d* p0, AcGePoint2d* p1, AcGePoint2d* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecGeCustomGridSegment* ConstructGridSegment(AecGeCustomGridSegment* p0, AcGeCurve2d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePoint3d* GetPointOnCurve(AcGePointOnCurve3d* p0, AcGePoint3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GetClosestPointTo(AcGeCurve3d* p0, AcGePoint3d* p1, AcGePointOnCurve3d* p2, AcGeTol* p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGePointOnCurve3d* ConstructPointOnCurve(AcGePointOnCurve3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeEntity3d* TransformGeEntity(AcGeEntity3d* p0, AcGeMatrix3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ReadRegistryInt(AecRegDefs* p0, char* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ReadRegistryInt(AecRegDefs* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecUiPr.Status PromptInteger(char* p0, int* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int WriteRegistryInt(AecRegDefs* p0, char* p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyRegDefs(AecRegDefsStandardObj* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecRegDefsStandardObj* ConstructRegDefs(AecRegDefsStandardObj* p0, AcDbDatabase* p1, AecAppDbx* p2, char* p3, int p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPr.Status RunPromptDouble(AecUiPromptDoubleDef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetDoubleRange(AecUiPromptDouble* p0, double p1, double p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyPromptDouble(AecUiPromptDoubleDef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPromptDoubleDef* ConstructPromptDouble(AecUiPromptDoubleDef* p0, char* p1, char* p2, AecUiPromptDouble.DoubleType p3, double p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPr.Status RunPromptDist(AecUiPromptDistDef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyPromptDist(AecUiPromptDistDef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPromptDistDef* ConstructPromptDist(AecUiPromptDistDef* p0, char* p1, char* p2, AecUiPromptDist.DistType p3, double p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUnit.ErrorStatus ConvertUnit(AecUnitVar* p0, AecUnitType* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUnitVar* CopyUnitVar(AecUnitVar* p0, AecUnitVar* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern bool IsImperialUnit(AecUnit.BuiltinUnits p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyUnitVar(AecUnitVar* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyUnitType(AecUnitType* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUnitType* ConstructUnitType(AecUnitType* p0, AecUnit.BuiltinUnits p1, int p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUnitVar* ConstructUnitVar(AecUnitVar* p0, double p1, AecUnitType* p2, int p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbHostApplicationServices* acdbHostApplicationServices();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUnit.BuiltinUnits GetDatabaseUnits(AcDbDatabase* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeLineSeg3d* ConstructLineSeg3d(AcGeLineSeg3d* p0, AcGePoint3d* p1, AcGePoint3d* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeLineSeg3d* AssignLineSeg3d(AcGeLineSeg3d* p0, AcGeLineSeg3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcDbArc* ConstructArc(AcDbArc* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbLine* ConstructLine(AcDbLine* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FreeNative(void* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* AllocNative(ulong p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeLineSeg3d* ConstructLineSeg3d(AcGeLineSeg3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyLineSeg3d(AcGeLineSeg3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcRxClass* GetCurveClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int IsClockwise(AcGeCircArc2d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double DistanceTo2d(AcGePoint2d* p0, AcGePoint2d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetArcRadius3d(AcGeCircArc3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double GetArcRadius2d(AcGeCircArc2d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGePoint2d* GetArcCenter2d(AcGeCircArc2d* p0, AcGePoint2d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern double GetVectorLength(AcGeVector3d* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetUnitValue(AecUnitVar* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecRmCString* ConstructRmString(AecRmCString* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern NativeRefCounted* AssignRefCounted(NativeRefCounted* p0, NativeRefCounted* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool c5ObjIdIsEqualTo(AcDbStub* p0, AcDbStub* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyContainer(std._Container_base0* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void AddKeywordString(AecKeywordArray* p0, AecRmCString* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void AddKeyword(AecKeywordArray* p0, AecRmCString* p1, AecRmCString* p2, AecRmCString* p3, int p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SetDefaultKeyword(AecKeywordArray* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void InsertKeywords(AecKeywordArray* p0, uint p1, char* p2, uint p3, int p4, int p5, std.KeywordVector* p6);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyKeywordArray(AecKeywordArray* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecKeywordArray* ConstructKeywordArray(AecKeywordArray* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbAttribute* GetAttribute(AecMvBlockAttribute* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern char* GetTextString(AcDbText* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus UpgradeOpen(AcDbObject* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetLeaderExtension(AecDbAnchorLeadEntToNode* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetLeaderOffset(AecDbAnchorLeadEntToNode* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcDbAttribute* GetAttributeForWrite(AecMvBlockAttribute* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetTextString(AcDbText* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecMvBlockAttribute* GetAttributeAt(AecMvBlockViewInstance* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetAttributeCount(AecMvBlockViewInstance* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecMvBlockViewInstance* GetViewInstanceAt(AecDbMvBlockRef* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetViewInstanceCount(AecDbMvBlockRef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus SetLayer(AcDbEntity* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus OpenMvBlockRef(AecDbMvBlockRef** p0, AcDbObjectId p1, AcDb.OpenMode p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus DowngradeOpen(AcDbEntity* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal static extern double GetAnnotationScale();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void CopyVector(AcGeVector3d* p0, AcGeVector3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeVector3d* GetUcsXDirection(AcDbDatabase* p0, AcGeVector3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeVector3d* CrossProduct(AcGeVector3d* p0, AcGeVector3d* p1, AcGeVector3d* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcGeVector3d* GetUcsYDirection(AcDbDatabase* p0, AcGeVector3d* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus SetLeaderExtension(AecDbAnchorLeadEntToNode* p0, double p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetLeaderOffset(AecDbAnchorLeadEntToNode* p0, double p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus SetLeaderRotation(AecDbAnchorLeadEntToNode* p0, double p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetAnchorFlag(AecDbAnchorEntToLayoutNode* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetAnchorNodeIndex(AecDbAnchorEntToLayoutNode* p0, uint p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetAnchorLayoutId(AecDbAnchorEntToLayoutNode* p0, AcDbObjectId* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecDbAnchorBubToColumnGrid* ConstructBubbleAnchor(AecDbAnchorBubToColumnGrid* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool HasAnchor(AecDbMvBlockRef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcGeScale3d* ConstructScale3d(AcGeScale3d* p0, double p1, double p2, double p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern double GetStyleScale(AcDbObjectId* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecDbMvBlockRef* ConstructMvBlockRef(AecDbMvBlockRef* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus CloseObjectWithFlag(AcDbObject* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AcDbDatabase* GetObjectDatabase(AcDbObject* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecBaseServices* GetBaseServices();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecObjRelGraph* GetRelationGraph(AecBaseServices* p0, AcDbDatabase* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GetRelatedObjects(AecObjRelGraph* p0, AcDbObject* p1, ObjectIdArray* p2, IndexArray* p3, [MarshalAs(UnmanagedType.U1)] bool p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int FindString(AecRmCString* p0, AecRmCString* p1, uint p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroySubentityPrompt(AecUiPrSubentity* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecUiPrSubentity* ConstructSubentityPrompt(AecUiPrSubentity* p0, char* p1, char* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecRmCString* AppendString(AecRmCString* p0, char* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool IsNullId(AcDbObjectId* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcRxClass* GetGeoClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern Acad.ErrorStatus RemoveSegment(AecGeCustomGrid* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AcRxClass* GetAnchorClassDesc();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.locale.id* ConstructLocaleId(std.locale.id* p0, ulong p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern NativeRefCounted* CopyRefCounted(NativeRefCounted* p0, NativeRefCounted* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* LocalFree(void* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* ResolveNativePointer(void* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static extern bool IsStringEmpty(ATL.NativeString* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int GetSubentityPick(AecUiPrSubentity* p0, resbuf* p1, int* p2, AcGePoint3d* p3, AcGeVector3d* p4);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus GetObjectIdFromName(long* p0, AcDbObjectId* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int acedSSName(long* p0, int p1, long* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int acedSSNameXEx(resbuf** p0, long* p1, int p2, uint p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GetSelectionSetName(AecAcadSelSet* p0, long* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int acutRelRb(resbuf* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus GetSysVarInt(char* p0, int* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern AecAcadSelSet.SelSetStatus SelectEntities(AecAcadSelSet* p0, resbuf* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern AecAcadSelSet.SelSetStatus SelectEntities(AecAcadSelSet* p0, char* p1, char* p2, resbuf* p3);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern Acad.ErrorStatus SetSysVarInt(char* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroySelectionSet(AecAcadSelSet* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SetSelectionFlag(AecAcadSelSet* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetFilterFlag(AecAcadSelSet* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SetSelectionOptions(AecAcadSelSet* p0, [MarshalAs(UnmanagedType.U1)] bool p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void ClearEntitySet(AecUiPrEntitySet* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ResetEntitySet(AecUiPrEntitySet* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ReleaseEntitySet(AecUiPrEntitySet* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyEntitySet(AecUiPrEntitySet* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DestroyString(ATL.NativeString* p0);
@@ -1178,12 +1179,12 @@ internal partial class Module1 {
 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern int InternalDllMain(HINSTANCE__* p0, uint p1, void* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int AfxIsModuleDll();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HINSTANCE__* AfxGetInstanceHandleHelper();
@@ -1196,7 +1197,7 @@ internal partial class Module1 {
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* _getFiberPtrId();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _amsg_exit(int p0);
@@ -1205,22 +1206,22 @@ internal partial class Module1 {
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __security_init_cookie();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void Sleep(uint p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void _cexit();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 [SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
+	[DllImport("AecColumnGridExNative.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, PreserveSig = true, SetLastError = true)]
 [SuppressUnmanagedCodeSecurity]
 [MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void terminate();
