@@ -48,31 +48,31 @@ namespace Autodesk.Aec.ColumnGridEx
 
         public double LabelExtension
         {
-            get { return Double.Parse(GetSetting("LabelExtension", Format(Defaults.LabelExtension)), CultureInfo.InvariantCulture); }
+            get { return GetNumber("LabelExtension", Defaults.LabelExtension); }
             set { SetSetting("LabelExtension", Format(value)); }
         }
 
         public double GridLineExtension
         {
-            get { return Double.Parse(GetSetting("GridLineExtension", Format(Defaults.GridLineExtension)), CultureInfo.InvariantCulture); }
+            get { return GetNumber("GridLineExtension", Defaults.GridLineExtension); }
             set { SetSetting("GridLineExtension", Format(value)); }
         }
 
         public LabelSortingStyle XLabelSortStyle
         {
-            get { return (LabelSortingStyle)Enum.Parse(typeof(LabelSortingStyle), GetSetting("XLabelSortStyle", Defaults.XSortStyle.ToString())); }
+            get { return GetSortStyle("XLabelSortStyle", Defaults.XSortStyle); }
             set { SetSetting("XLabelSortStyle", value.ToString()); }
         }
 
         public LabelSortingStyle YLabelSortStyle
         {
-            get { return (LabelSortingStyle)Enum.Parse(typeof(LabelSortingStyle), GetSetting("YLabelSortStyle", Defaults.YSortStyle.ToString())); }
+            get { return GetSortStyle("YLabelSortStyle", Defaults.YSortStyle); }
             set { SetSetting("YLabelSortStyle", value.ToString()); }
         }
 
         public bool IsMainBeforeSub
         {
-            get { return Boolean.Parse(GetSetting("IsMainBeforeSub", Defaults.IsMainBeforeSub.ToString())); }
+            get { return GetFlag("IsMainBeforeSub", Defaults.IsMainBeforeSub); }
             set { SetSetting("IsMainBeforeSub", value.ToString()); }
         }
 
@@ -103,25 +103,25 @@ namespace Autodesk.Aec.ColumnGridEx
 
         public bool AddLabelOnTop
         {
-            get { return Boolean.Parse(GetSetting("AddLabelOnTop", Defaults.AddLabelOnTop.ToString())); }
+            get { return GetFlag("AddLabelOnTop", Defaults.AddLabelOnTop); }
             set { SetSetting("AddLabelOnTop", value.ToString()); }
         }
 
         public bool AddLabelOnBottom
         {
-            get { return Boolean.Parse(GetSetting("AddLabelOnBottom", Defaults.AddLabelOnBottom.ToString())); }
+            get { return GetFlag("AddLabelOnBottom", Defaults.AddLabelOnBottom); }
             set { SetSetting("AddLabelOnBottom", value.ToString()); }
         }
 
         public bool AddLabelOnLeft
         {
-            get { return Boolean.Parse(GetSetting("AddLabelOnLeft", Defaults.AddLabelOnLeft.ToString())); }
+            get { return GetFlag("AddLabelOnLeft", Defaults.AddLabelOnLeft); }
             set { SetSetting("AddLabelOnLeft", value.ToString()); }
         }
 
         public bool AddLabelOnRight
         {
-            get { return Boolean.Parse(GetSetting("AddLabelOnRight", Defaults.AddLabelOnRight.ToString())); }
+            get { return GetFlag("AddLabelOnRight", Defaults.AddLabelOnRight); }
             set { SetSetting("AddLabelOnRight", value.ToString()); }
         }
 
@@ -235,6 +235,21 @@ namespace Autodesk.Aec.ColumnGridEx
         private static String Format(double value)
         {
             return value.ToString("R", CultureInfo.InvariantCulture);
+        }
+
+        private double GetNumber(String key, double defaultValue)
+        {
+            return Double.Parse(GetSetting(key, Format(defaultValue)), CultureInfo.InvariantCulture);
+        }
+
+        private bool GetFlag(String key, bool defaultValue)
+        {
+            return Boolean.Parse(GetSetting(key, defaultValue.ToString()));
+        }
+
+        private LabelSortingStyle GetSortStyle(String key, LabelSortingStyle defaultValue)
+        {
+            return (LabelSortingStyle)Enum.Parse(typeof(LabelSortingStyle), GetSetting(key, defaultValue.ToString()));
         }
 
         private Dictionary<String, String> ReadSettings()

@@ -17,7 +17,7 @@ namespace Autodesk.Aec.ColumnGridEx.CustomColumnGridCreate.UIElements
         private readonly CheckBox labelOnTop, labelOnBottom, labelOnLeft, labelOnRight, mainBeforeSub;
         private readonly ComboBox xSortStyle, ySortStyle;
         private readonly DataGridView xLabels, yLabels;
-        private readonly Label message = new Label { AutoSize = true, ForeColor = Color.Red };
+        private readonly Label message = new Label { Name = "message", AutoSize = true, ForeColor = Color.Red };
 
         public GridConfigureForm(bool editMode)
         {
