@@ -165,28 +165,28 @@ namespace Autodesk.Aec.ColumnGridEx
             bool updateYSegments, bool forceRegenerateAll, bool keepLabelExtension)
         {
             double labelExtension = keepLabelExtension ? -1.0f : customConfig.LabelExtension;
-            List<GridCustomSegmentEx[]> directions = new List<GridCustomSegmentEx[]>();
             if (updateXSegments)
             {
-                directions.Add(gridEx.GetSegmentsOfVerticalDirection());
+                RegenerateLabelsOfDirection(gridEx, gridEx.GetSegmentsOfVerticalDirection(), true, updateFirstFromExisting, forceRegenerateAll, labelExtension);
             }
             if (updateYSegments)
             {
-                directions.Add(gridEx.GetSegmentsOfPlaneDirection());
+                RegenerateLabelsOfDirection(gridEx, gridEx.GetSegmentsOfPlaneDirection(), false, updateFirstFromExisting, forceRegenerateAll, labelExtension);
             }
-            foreach (GridCustomSegmentEx[] segments in directions)
+        }
+
+        private static void RegenerateLabelsOfDirection(GridCustomColumnEx gridEx, GridCustomSegmentEx[] segments, bool isXLabel,
+            bool updateFirstFromExisting, bool forceRegenerateAll, double labelExtension)
+        {
+            if (forceRegenerateAll)
             {
-                if (forceRegenerateAll)
+                foreach (GridCustomSegmentEx segEx in segments)
                 {
-                    foreach (GridCustomSegmentEx segEx in segments)
-                    {
-                        RemoveBubbleOnNode(gridEx.Grid, gridEx.GetStartNodeOnSegment(segEx.Segment));
-                        RemoveBubbleOnNode(gridEx.Grid, gridEx.GetEndNodeOnSegment(segEx.Segment));
-                    }
+                    RemoveBubbleOnNode(gridEx.Grid, gridEx.GetStartNodeOnSegment(segEx.Segment));
+                    RemoveBubbleOnNode(gridEx.Grid, gridEx.GetEndNodeOnSegment(segEx.Segment));
                 }
-                bool isXLabel = segments.Length > 0 && segments[0].IsYAxis;
-                RegenerateAllLabels(segments, gridEx, GetAllBubblesInfoOnGrid(gridEx.Grid), isXLabel, updateFirstFromExisting, labelExtension);
             }
+            RegenerateAllLabels(segments, gridEx, GetAllBubblesInfoOnGrid(gridEx.Grid), isXLabel, updateFirstFromExisting, labelExtension);
         }
 
         // a bubble of the label style standing off the node by the label extension, beyond the end of its line
@@ -294,7 +294,8 @@ namespace Autodesk.Aec.ColumnGridEx
             }
         }
 
-        // the native path: the first attribute of each view shows the label, the second holds its prefix
+        // the native path: the first attribute of each view shows the label, the second holds its prefix; the
+        // leader extension stays as it is, as no native entry point of the module reaches the bubble's anchor
         protected internal unsafe static int setLabelToMvBlockAttributes(AcDbObjectId* mvBlkRefId,
                                                         AecRmCString* label, AecRmCString* prefix,
                                                         AecRmCString* labelStringDisplay, double labelExtension)
