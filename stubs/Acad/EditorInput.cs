@@ -229,10 +229,10 @@ namespace Autodesk.AutoCAD.EditorInput
             if (pick.Status != PromptStatus.OK)
                 return new PromptEntityResult(pick.Status, ObjectId.Null, pick.Value);
             Entity nearest = ((BlockTableRecord)database.CurrentSpaceId.Object)
-                .Select(id => (Entity)id.Object)
-                .Where(e => e.PickDistance(pick.Value) <= PickBox)
-                .OrderBy(e => e.PickDistance(pick.Value))
-                .FirstOrDefault();
+                .Select(id => new { Entity = (Entity)id.Object, Distance = ((Entity)id.Object).PickDistance(pick.Value) })
+                .Where(e => e.Distance <= PickBox)
+                .OrderBy(e => e.Distance)
+                .FirstOrDefault()?.Entity;
             if (nearest == null)
             {
                 output.Write("\nNothing selected.");

@@ -72,8 +72,7 @@ namespace Autodesk.AutoCAD.Geometry
     // a rotation followed by a displacement
     public struct Matrix3d
     {
-        private readonly Vector3d c0, c1, c2;   // columns of the rotation; all zero means identity
-        private readonly bool set;
+        private readonly Vector3d c0, c1, c2;   // the columns of the rotation
 
         private Matrix3d(Vector3d col0, Vector3d col1, Vector3d col2, Vector3d translation)
         {
@@ -81,7 +80,6 @@ namespace Autodesk.AutoCAD.Geometry
             c1 = col1;
             c2 = col2;
             Translation = translation;
-            set = true;
         }
 
         internal Vector3d Translation { get; }
@@ -99,23 +97,19 @@ namespace Autodesk.AutoCAD.Geometry
             return new Matrix3d(rotate(Vector3d.XAxis), rotate(Vector3d.YAxis), rotate(Vector3d.ZAxis), c - rotate(c));
         }
 
-        internal Vector3d Apply(Vector3d v) => set ? v.X * c0 + v.Y * c1 + v.Z * c2 : v;
+        internal Vector3d Apply(Vector3d v) => v.X * c0 + v.Y * c1 + v.Z * c2;
 
         public Matrix3d Inverse()
         {
-            Matrix3d m = set ? this : Identity;
             // the transpose of a rotation is its inverse
-            var r0 = new Vector3d(m.c0.X, m.c1.X, m.c2.X);
-            var r1 = new Vector3d(m.c0.Y, m.c1.Y, m.c2.Y);
-            var r2 = new Vector3d(m.c0.Z, m.c1.Z, m.c2.Z);
-            var inverse = new Matrix3d(r0, r1, r2, new Vector3d());
-            return new Matrix3d(r0, r1, r2, -inverse.Apply(m.Translation));
+            var transpose = new Matrix3d(new Vector3d(c0.X, c1.X, c2.X), new Vector3d(c0.Y, c1.Y, c2.Y),
+                new Vector3d(c0.Z, c1.Z, c2.Z), new Vector3d());
+            return new Matrix3d(transpose.c0, transpose.c1, transpose.c2, -transpose.Apply(Translation));
         }
 
         public static Matrix3d operator *(Matrix3d a, Matrix3d b)
         {
-            return new Matrix3d(a.Apply(b.Apply(Vector3d.XAxis)), a.Apply(b.Apply(Vector3d.YAxis)),
-                a.Apply(b.Apply(Vector3d.ZAxis)), a.Apply(b.Translation) + a.Translation);
+            return new Matrix3d(a.Apply(b.c0), a.Apply(b.c1), a.Apply(b.c2), a.Apply(b.Translation) + a.Translation);
         }
     }
 
