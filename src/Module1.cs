@@ -222,7 +222,7 @@ internal partial class Module1 {
 		}
 		using (Transaction transaction = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction()) {
 			ColumnGrid grid = (ColumnGrid)transaction.GetObject(gridId, OpenMode.ForWrite);
-			Matrix3d toGrid = grid.Ecs.Inverse();
+			Matrix3d toGrid = grid.Ecs.Inverse() * editor.CurrentUserCoordinateSystem;
 			int segmentId = grid.CustomGrid.AddSegment(start.Value.TransformBy(toGrid), end.Value.TransformBy(toGrid));
 			GridCustomColumnEx gridEx = GridCustomColumnEx.CreateFrom(grid);
 			UpdateSegmentLabel(null, gridEx, new GridCustomSegmentEx(gridEx.GetSegmentFromId(segmentId)));

@@ -12,6 +12,9 @@ namespace AecColumnGridEx.Tests
     // vertical lines at x = 0, 6000, 12000, 20000, horizontal ones at y = 0, 5000, 10000
     public class GridCommandTests
     {
+        // a user coordinate system at 1000,0 turned by 90 degrees: the world point x,y is typed as y,1000-x
+        private static readonly string[] UserCoordinates = { "UCS", "1000,0", "90" };
+
         private static string RunOnGrid(params string[] lines)
         {
             FillDialogs(Grid("6000,6000,8000", "5000,5000"));
@@ -62,6 +65,9 @@ namespace AecColumnGridEx.Tests
             Assert.Equal("A K L M", TopLabels());
             Assert.Equal("A K L M", BottomLabels());
             Assert.Equal("1 2 3", LeftLabels());
+
+            RunOnGrid(UserCoordinates.Concat(new[] { "EDITGRIDLABELS", "2500,-5000", "2500,-19000", "K" }).ToArray());
+            Assert.Equal("A K L M", TopLabels());
         }
 
         [Fact]
@@ -100,6 +106,11 @@ namespace AecColumnGridEx.Tests
 
             RunOnGrid("ADDGRIDLINE", "6000,2500", "3000,-1000", "3000,11000", "ADDGRIDLABELS", "6000,2500");
             Assert.Equal("A B C D E", TopLabels());
+
+            RunOnGrid(UserCoordinates.Concat(new[] { "ADDGRIDLINE", "2500,-5000", "0,0", "10000,0" }).ToArray());
+            grid = Entities<ColumnGrid>().Single();
+            line = grid.CustomGrid.CustomGridSegment(grid.CustomGrid.SegmentIds.Last());
+            Assert.Equal("(1000,0,0) (1000,10000,0)", line.StartPoint + " " + line.EndPoint);
         }
 
         [Fact]
@@ -123,6 +134,9 @@ namespace AecColumnGridEx.Tests
             Assert.Contains("Select at least two grid lines", output);
             Assert.Equal(new double[] { 12000, 8000 }, dimensions.Select(d => d.Measurement));
             Assert.All(dimensions, d => Assert.Equal(-3000, d.DimLinePoint.Y));
+
+            RunOnGrid(UserCoordinates.Concat(new[] { "ADDGRIDDIMENSIONLINES", "2500,-5000", "2500,-5000", "2500,-19000", "", "-3000,-8000" }).ToArray());
+            Assert.Equal("14000 -3000", string.Join(" ", Entities<RotatedDimension>().Select(d => d.Measurement + " " + d.DimLinePoint.Y)));
         }
     }
 }

@@ -153,9 +153,11 @@ namespace Autodesk.AutoCAD.EditorInput
 
         internal PromptPointResult Result { get; private set; }
 
+        // a jig's point is in world coordinates
         public PromptPointResult AcquirePoint(JigPromptPointOptions options)
         {
-            return Result = editor.AcquirePoint(options);
+            PromptPointResult result = editor.AcquirePoint(options);
+            return Result = new PromptPointResult(result.Status, result.StringResult, result.Value.TransformBy(editor.CurrentUserCoordinateSystem));
         }
     }
 
@@ -168,6 +170,9 @@ namespace Autodesk.AutoCAD.EditorInput
         private readonly TextReader input;
         private readonly TextWriter output;
         private ObjectId[] impliedSelection = new ObjectId[0];
+
+        // typed points (GetPoint, GetEntity's PickedPoint) are in these user coordinates
+        public Matrix3d CurrentUserCoordinateSystem { get; set; } = Matrix3d.Identity;
 
         internal Editor(Database database, TextReader input, TextWriter output)
         {
@@ -228,8 +233,9 @@ namespace Autodesk.AutoCAD.EditorInput
             PromptPointResult pick = AcquirePoint(options);
             if (pick.Status != PromptStatus.OK)
                 return new PromptEntityResult(pick.Status, ObjectId.Null, pick.Value);
+            Point3d world = pick.Value.TransformBy(CurrentUserCoordinateSystem);
             Entity nearest = ((BlockTableRecord)database.CurrentSpaceId.Object)
-                .Select(id => new { Entity = (Entity)id.Object, Distance = ((Entity)id.Object).PickDistance(pick.Value) })
+                .Select(id => new { Entity = (Entity)id.Object, Distance = ((Entity)id.Object).PickDistance(world) })
                 .Where(e => e.Distance <= PickBox)
                 .OrderBy(e => e.Distance)
                 .FirstOrDefault()?.Entity;

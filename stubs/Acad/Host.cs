@@ -7,6 +7,8 @@ using System.Linq;
 using System.Reflection;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
@@ -38,6 +40,8 @@ namespace Acad
                     continue;
                 if ("LIST".Equals(name, StringComparison.OrdinalIgnoreCase))
                     List(document.Database, Console.Out);
+                else if ("UCS".Equals(name, StringComparison.OrdinalIgnoreCase))
+                    Ucs(document.Editor);
                 else if (commands.TryGetValue(name, out MethodInfo command))
                     Run(command);
                 else
@@ -57,6 +61,21 @@ namespace Acad
             {
                 Console.Write("\n{0}", e.InnerException.Message);
             }
+        }
+
+        // a new user coordinate system: its origin and turn about Z in the current one; Enter at the origin is World
+        private static void Ucs(Editor editor)
+        {
+            PromptPointResult origin = editor.GetPoint(new PromptPointOptions("\nSpecify origin of UCS <World>: "));
+            if (origin.Status == PromptStatus.None)
+                editor.CurrentUserCoordinateSystem = Matrix3d.Identity;
+            if (origin.Status != PromptStatus.OK)
+                return;
+            PromptDoubleOptions angle = new PromptDoubleOptions("\nSpecify rotation angle about Z axis <0>: ") { UseDefaultValue = true };
+            PromptDoubleResult turn = editor.GetDouble(angle);
+            if (turn.Status == PromptStatus.OK)
+                editor.CurrentUserCoordinateSystem = editor.CurrentUserCoordinateSystem
+                    * Matrix3d.Displacement(origin.Value - Point3d.Origin) * Matrix3d.Rotation(turn.Value * Math.PI / 180, Vector3d.ZAxis, Point3d.Origin);
         }
 
         private static void List(Database database, TextWriter writer)

@@ -99,7 +99,7 @@ namespace Autodesk.Aec.ColumnGridEx
             {
                 ColumnGrid grid = (ColumnGrid)trans.GetObject(gridId, OpenMode.ForRead);
                 GridCustomColumnEx gridEx = GridCustomColumnEx.CreateFrom(grid);
-                Point3d onGrid = location.Value.TransformBy(grid.Ecs.Inverse());
+                Point3d onGrid = location.Value.TransformBy(grid.Ecs.Inverse() * doc.Editor.CurrentUserCoordinateSystem);
                 List<Point3d> points = picked.Select(s => new[] { gridEx.GetStartNodeOnSegment(s.Segment), gridEx.GetEndNodeOnSegment(s.Segment) }
                     .OrderBy(n => n.Point.DistanceTo(onGrid)).First().Point).ToList();
                 AddDimensionChain(trans, grid, points, picked[0].IsYAxis ? Vector3d.XAxis : Vector3d.YAxis, onGrid);

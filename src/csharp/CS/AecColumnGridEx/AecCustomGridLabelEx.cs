@@ -138,7 +138,7 @@ namespace Autodesk.Aec.ColumnGridEx
                     ColumnGrid grid = trans.GetObject(result.ObjectId, OpenMode.ForRead) as ColumnGrid;
                     if (null != grid && (gridId.IsNull || gridId == grid.ObjectId))
                     {
-                        segment = GridCustomColumnEx.CreateFrom(grid).GetNearestSegment(result.PickedPoint);
+                        segment = GridCustomColumnEx.CreateFrom(grid).GetNearestSegment(result.PickedPoint.TransformBy(doc.Editor.CurrentUserCoordinateSystem));
                     }
                     trans.Commit();
                 }
