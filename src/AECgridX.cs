@@ -1296,11 +1296,11 @@ internal partial class Module1 {
 	internal static Autodesk.AutoCAD.EditorInput.PromptStatus PickGridId(ref Autodesk.AutoCAD.DatabaseServices.ObjectId gridId, Autodesk.Aec.ColumnGridEx.GridSelectType selectType) {
 		Autodesk.AutoCAD.DatabaseServices.ObjectId nullId;
 		Autodesk.AutoCAD.DatabaseServices.ObjectId id;
-		id = sn(selectType);
+		id = GetImpliedGridId(selectType);
 		gridId = id;
 		nullId = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
 		if (gridId == nullId) {
-			return so(ref gridId, selectType);
+			return PromptGridId(ref gridId, selectType);
 		}
 		return Autodesk.AutoCAD.EditorInput.PromptStatus.OK;
 	}
@@ -1338,8 +1338,8 @@ internal partial class Module1 {
 		Autodesk.Aec.ColumnGridEx.AecCustomGridDimensionAddEx.AddDimensionLines();
 	}
 
-	internal static void RunDefaultCommand() {
-		tv();
+	internal static void AddGridLineCommand() {
+		AddGridLine();
 	}
 
 	internal unsafe static void UpdateSegmentLabel(Autodesk.Aec.ColumnGridEx.AecCustomGridAddLineEx* p, Autodesk.Aec.ColumnGridEx.GridCustomColumnEx gridEx, Autodesk.Aec.ColumnGridEx.GridCustomSegmentEx segmentex) {
@@ -1380,7 +1380,7 @@ internal partial class Module1 {
 		Autodesk.Aec.ColumnGridEx.AecCustomGridLabelEx.UpdateBubbleOnSingleSegment(gridEx.Grid, segmentex.Segment, labelStyleIdFrom, labelInfo, labelExtension);
 	}
 
-	internal unsafe static void FreeAqPointer(NativeRefHandle* p) {
+	internal unsafe static void FreeRefHandle(NativeRefHandle* p) {
 		ulong id;
 		id = (ulong)(*(long*)p);
 		if (id != 0) {
@@ -1402,12 +1402,12 @@ internal partial class Module1 {
 		DestroySubentityPrompt((AecUiPrSubentity*)p);
 	}
 
-	internal unsafe static void FreeBm(std.KeywordVector* p) {
+	internal unsafe static void FreeKeywordVector(std.KeywordVector* p) {
 		uq(p);
 		return;
 	}
 
-	internal unsafe static void FreeBdPointer(PointerArray* p) {
+	internal unsafe static void FreePointerArray(PointerArray* p) {
 		ulong id;
 		id = (ulong)(*(long*)p);
 		if (id != 0) {
@@ -1419,7 +1419,7 @@ internal partial class Module1 {
 		return acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, GetGeoClassDesc(), openErased);
 	}
 
-	internal unsafe static void FreeLPointer(ObjectIdArray* p) {
+	internal unsafe static void FreeObjectIdArray(ObjectIdArray* p) {
 		ulong id;
 		id = (ulong)(*(long*)p);
 		if (id != 0) {
@@ -1492,7 +1492,7 @@ internal partial class Module1 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool CanRunNativeStartup() {
 		bool canRun;
-		if (ze() && !pv || zf() && !py && __native_startup_state == __enative_startup_state.__uninitialized) {
+		if (ze() && !PerProcessInitialized || zf() && !NativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized) {
 			canRun = true;
 		}
 		else {
@@ -1503,7 +1503,7 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeReady() {
-		return px;
+		return NativeReady;
 	}
 
 	internal static void ResetExitHandlerCount() {
@@ -1559,13 +1559,13 @@ internal partial class Module1 {
 	[SecurityCritical]
 	internal unsafe static int ExitCallbackHandler(void* cookie) {
 		_exit_callback();
-		pv = false;
-		if (qc) {
+		PerProcessInitialized = false;
+		if (NativeStartedHere) {
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			qc = false;
+			NativeStartedHere = false;
 		}
-		py = false;
+		NativeInitialized = false;
 		return 0;
 	}
 
@@ -1575,7 +1575,7 @@ internal partial class Module1 {
 	internal static void OnModuleUnloading(object source, EventArgs arguments) {
 		bool isLast;
 		if (ExitHandlerCount != 0 && Interlocked.Exchange(ref ExitCallbackGuard, 1) == 0) {
-			isLast = Interlocked.Decrement(ref pz) == 0;
+			isLast = Interlocked.Decrement(ref ModuleLoadCount) == 0;
 			RunAppExitCallback();
 			if (!isLast) {
 				return;
@@ -1590,7 +1590,7 @@ internal partial class Module1 {
 	internal unsafe static void DecrementAndUnload(LanguageSupport* p, Exception innerException) {
 		bool isLast;
 		try {
-			isLast = Interlocked.Decrement(ref pz) == 0;
+			isLast = Interlocked.Decrement(ref ModuleLoadCount) == 0;
 			RunAppExitCallback();
 			if (isLast) {
 				zz();
@@ -1624,7 +1624,7 @@ internal partial class Module1 {
 			try {
 			}
 			finally {
-				Interlocked.Increment(ref pz);
+				Interlocked.Increment(ref ModuleLoadCount);
 				incremented = true;
 			}
 			zw(p);
@@ -1785,9 +1785,9 @@ internal partial class Module1 {
 		int result = 0;
 		if (AcquireRefAndCheck() == flag) {
 			IntPtr memory = Marshal.AllocHGlobal(256);
-			qk = (delegate*<void>*)EncodePointer(memory.ToPointer());
-			ql = qk;
-			qj = 32uL;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(memory.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32uL;
 			result = 1;
 		}
 		return result;

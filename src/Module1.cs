@@ -26,28 +26,28 @@ namespace Autodesk.Aec.ColumnGridEx
 
 internal partial class Module1 {
 	[FixedAddressValueType]
-	internal static bool pv;
+	internal static bool PerProcessInitialized;
 
 	[FixedAddressValueType]
-	internal static bool py;
+	internal static bool NativeInitialized;
 
 	[FixedAddressValueType]
-	internal static bool qc;
+	internal static bool NativeStartedHere;
 
 	[FixedAddressValueType]
-	internal static bool px;
+	internal static bool NativeReady;
 
 	[FixedAddressValueType]
-	internal static int pz;
+	internal static int ModuleLoadCount;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* qk;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* ql;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static ulong qj;
+	internal static ulong __exit_list_size_m;
 
 	[FixedAddressValueType]
 	internal static uint __native_dllmain_reason = uint.MaxValue;
@@ -153,7 +153,7 @@ internal partial class Module1 {
 	internal unsafe static extern void _app_exit_callback();
 
 	// the column grid of the pickfirst selection, or ObjectId.Null
-	internal static ObjectId sn(GridSelectType selectType) {
+	internal static ObjectId GetImpliedGridId(GridSelectType selectType) {
 		PromptSelectionResult selection;
 		selection = Application.DocumentManager.MdiActiveDocument.Editor.SelectImplied();
 		if (selection.Status == PromptStatus.OK) {
@@ -166,7 +166,7 @@ internal partial class Module1 {
 		return ObjectId.Null;
 	}
 
-	internal static PromptStatus so(ref ObjectId gridId, GridSelectType selectType) {
+	internal static PromptStatus PromptGridId(ref ObjectId gridId, GridSelectType selectType) {
 		Editor editor;
 		PromptEntityResult result;
 		editor = Application.DocumentManager.MdiActiveDocument.Editor;
@@ -202,7 +202,7 @@ internal partial class Module1 {
 	}
 
 	// ADDGRIDLINE: a new line of a grid between two picked points, labelled with the grid's start label
-	internal unsafe static void tv() {
+	internal unsafe static void AddGridLine() {
 		ObjectId gridId;
 		Editor editor;
 		PromptPointResult start;

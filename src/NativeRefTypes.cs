@@ -15,15 +15,15 @@ public struct AecRmCString
 	private long data;
 
 	[SpecialName]
-	public unsafe static void CopyFrom(AecRmCString* A_0, AecRmCString* A_1)
+	public unsafe static void CopyFrom(AecRmCString* target, AecRmCString* source)
 	{
-		Module1.acr(A_0, A_1);
+		Module1.acr(target, source);
 	}
 
 	[SpecialName]
-	public unsafe static void Release(AecRmCString* A_0)
+	public unsafe static void Release(AecRmCString* value)
 	{
-		Module1.adc((ATL.NativeRefCounted*)A_0);
+		Module1.adc((ATL.NativeRefCounted*)value);
 	}
 }
 
@@ -36,15 +36,15 @@ namespace ATL
 		private long data;
 
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeRefCounted* A_0, NativeRefCounted* A_1)
+		public unsafe static void CopyFrom(NativeRefCounted* target, NativeRefCounted* source)
 		{
-			Module1.aib(A_0, A_1);
+			Module1.aib(target, source);
 		}
 
 		[SpecialName]
-		public unsafe static void Release(NativeRefCounted* A_0)
+		public unsafe static void Release(NativeRefCounted* value)
 		{
-			Module1.adc(A_0);
+			Module1.adc(value);
 		}
 	}
 }
@@ -56,18 +56,18 @@ public struct NativeRefHandle
 	private long pointer;
 
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRefHandle* A_0, NativeRefHandle* A_1)
+	public unsafe static void CopyFrom(NativeRefHandle* target, NativeRefHandle* source)
 	{
-		Module1.ur(A_0, A_1);
+		Module1.ur(target, source);
 	}
 
 	[SpecialName]
-	public unsafe static void Release(NativeRefHandle* A_0)
+	public unsafe static void Release(NativeRefHandle* value)
 	{
-		ulong num = (ulong)(*(long*)A_0);
-		if (num != 0uL)
+		ulong handle = (ulong)(*(long*)value);
+		if (handle != 0uL)
 		{
-			Module1.aci(num);
+			Module1.aci(handle);
 		}
 	}
 }

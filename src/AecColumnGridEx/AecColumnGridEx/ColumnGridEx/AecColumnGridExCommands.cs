@@ -32,7 +32,7 @@ namespace Autodesk.Aec.ColumnGridEx
         [CommandMethod("ADDGRIDLINE")]
         public static void AddGridLine()
         {
-            Module1.RunDefaultCommand();
+            Module1.AddGridLineCommand();
         }
 
         [CommandMethod("ADDGRIDDIMENSIONS")]
