@@ -1484,7 +1484,7 @@ internal partial class Module1 {
 
 	[SecuritySafeCritical]
 	internal unsafe static int KeepAliveCookie(void* cookie) {
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 

@@ -154,8 +154,7 @@ internal partial class Module1 {
 
 	// the column grid of the pickfirst selection, or ObjectId.Null
 	internal static ObjectId GetImpliedGridId(GridSelectType selectType) {
-		PromptSelectionResult selection;
-		selection = Application.DocumentManager.MdiActiveDocument.Editor.SelectImplied();
+		PromptSelectionResult selection = Application.DocumentManager.MdiActiveDocument.Editor.SelectImplied();
 		if (selection.Status == PromptStatus.OK) {
 			foreach (ObjectId id in selection.Value.GetObjectIds()) {
 				if (IsColumnGrid(id)) {
@@ -167,10 +166,8 @@ internal partial class Module1 {
 	}
 
 	internal static PromptStatus PromptGridId(ref ObjectId gridId, GridSelectType selectType) {
-		Editor editor;
-		PromptEntityResult result;
-		editor = Application.DocumentManager.MdiActiveDocument.Editor;
-		result = editor.GetEntity(new PromptEntityOptions("\nSelect a column grid: "));
+		Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
+		PromptEntityResult result = editor.GetEntity(new PromptEntityOptions("\nSelect a column grid: "));
 		if (result.Status != PromptStatus.OK) {
 			return result.Status;
 		}
@@ -203,20 +200,16 @@ internal partial class Module1 {
 
 	// ADDGRIDLINE: a new line of a grid between two picked points, labelled with the grid's start label
 	internal unsafe static void AddGridLine() {
-		ObjectId gridId;
-		Editor editor;
-		PromptPointResult start;
-		PromptPointResult end;
-		gridId = ObjectId.Null;
+		ObjectId gridId = ObjectId.Null;
 		if (PickGridIdRepeatedly(ref gridId) != PromptStatus.OK) {
 			return;
 		}
-		editor = Application.DocumentManager.MdiActiveDocument.Editor;
-		start = editor.GetPoint(new PromptPointOptions("\nSpecify start point of the grid line: "));
+		Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
+		PromptPointResult start = editor.GetPoint(new PromptPointOptions("\nSpecify start point of the grid line: "));
 		if (start.Status != PromptStatus.OK) {
 			return;
 		}
-		end = editor.GetPoint(new PromptPointOptions("\nSpecify end point of the grid line: "));
+		PromptPointResult end = editor.GetPoint(new PromptPointOptions("\nSpecify end point of the grid line: "));
 		if (end.Status != PromptStatus.OK) {
 			return;
 		}
