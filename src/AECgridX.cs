@@ -1273,7 +1273,7 @@ internal partial class Module1 {
 		return Acad.ErrorStatus.eOk;
 	}
 
-	internal unsafe static void FreeObjectPointer(ValueArray* p) {
+	internal unsafe static void FreeValueArray(ValueArray* p) {
 		ulong id;
 		id = (ulong)(*(long*)p);
 		if (id != 0) {
@@ -1281,7 +1281,7 @@ internal partial class Module1 {
 		}
 	}
 
-	internal unsafe static void FreeSelectionPointer(IndexArray* p) {
+	internal unsafe static void FreeIndexArray(IndexArray* p) {
 		ulong id;
 		id = (ulong)(*(long*)p);
 		if (id != 0) {
