@@ -39,6 +39,18 @@ namespace AecColumnGridEx.Tests
             Assert.Equal("1 2 3", LeftLabels());
             Assert.Equal("1 2 3", Labels(p => p.X > 25000, p => p.Y));
             Assert.Equal(24000, Entities<MultiViewBlockReference>().Where(b => b.GetAttributeValue("LABEL") == "E").Select(b => b.Location.X).Distinct().Single());
+
+            // another application's XData after the plug-in's settings is passed over
+            FillDialogs(Grid("6000,6000,8000", "5000,5000"), form =>
+            {
+                ColumnGrid grid = Entities<ColumnGrid>().Single();
+                grid.XData = new ResultBuffer(grid.XData.AsArray().Concat(new[] { new TypedValue(1001, "OTHERAPP"),
+                    new TypedValue(1000, "no setting"), new TypedValue(1040, 2.5) }).ToArray());
+                Find<TextBox>(form, "xSpacings").Text = "6000";
+                Click(form, "ok");
+            });
+            Run(AddGrid.Concat(new[] { "MODIFYCOLUMNGRID", "6000,2500" }).ToArray());
+            Assert.Equal("1 2 3", Labels(p => p.X == 8000, p => p.Y));
         }
 
         [Fact]

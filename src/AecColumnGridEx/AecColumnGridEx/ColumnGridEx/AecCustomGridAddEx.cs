@@ -87,9 +87,10 @@ namespace Autodesk.Aec.ColumnGridEx
                 }
                 trans1.Commit();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
                 trans1.Abort();
+                Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage("\n" + ex.Message + "\n");
             }
         }
     }

@@ -256,9 +256,15 @@ namespace Autodesk.Aec.ColumnGridEx
         {
             var settings = new Dictionary<String, String>();
             TypedValue[] values = null == Grid.XData ? new TypedValue[0] : Grid.XData.AsArray();
-            if (values.Length > 0 && AppName.Equals(values[0].Value))
+            // the XData holds one block for each application, each led by its name: read this plug-in's alone
+            String app = null;
+            foreach (TypedValue value in values)
             {
-                foreach (TypedValue value in values.Skip(1))
+                if (value.TypeCode == (int)DxfCode.ExtendedDataRegAppName)
+                {
+                    app = (String)value.Value;
+                }
+                else if (AppName.Equals(app))
                 {
                     String setting = (String)value.Value;
                     int at = setting.IndexOf('=');
