@@ -131,6 +131,7 @@ namespace Autodesk.Aec.ColumnGridEx
                         ObjectId idMvBlockRef = mlist_end[0].mvBlockReference.ObjectId;
                         LabelInfo label = GetLabelFromMvBlockRef(gridEx, idMvBlockRef);
 
+                        addToTop = gridSegEx.IsXAxis;
                         labels = CreateFrom(gridEx, label, !addToTop);
                         prevLabel = label;
                     }
@@ -156,7 +157,10 @@ namespace Autodesk.Aec.ColumnGridEx
                         Dictionary<int, List<LabelOnNodeInfo>> dict = GetAllBubblesInfoOnGrid(gridEx.Grid);
                         LabelInfo nextLabel = GetLabelOnSegment(gridEx, nextSegEx, dict);
 
-                        labels.Append(segmentsToRegenerate[i + 1].IsMainSegment, nextLabel);
+                        if (null != labels)
+                        {
+                            labels.Append(segmentsToRegenerate[i + 1].IsMainSegment, nextLabel);
+                        }
                     }
                 }
             }
@@ -348,7 +352,7 @@ namespace Autodesk.Aec.ColumnGridEx
 
                         if (before)
                         {
-                            labels = CreateFrom(gridEx, label, false);    // get prefix/suffix from existing segment
+                            labels = CreateFrom(gridEx, label, isXLabel);    // get prefix/suffix from existing segment
                         }
                     }
 

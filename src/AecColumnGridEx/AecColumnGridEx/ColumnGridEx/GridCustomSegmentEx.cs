@@ -75,11 +75,12 @@ namespace Autodesk.Aec.ColumnGridEx
             }
         }
 
-        // a sub line carries a sub label of the main line before it; the state is kept with the grid
+        // a sub line carries a sub label of the main line before it; the state is kept with the grid, so a line
+        // made without its grid has nowhere to keep it and stays main
         public bool IsMainSegment
         {
             get { return null == owner || owner.IsMainSegment(Segment.Id); }
-            set { owner.SetMainSegment(Segment.Id, value); }
+            set { owner?.SetMainSegment(Segment.Id, value); }
         }
     }
 }
